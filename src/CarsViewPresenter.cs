@@ -17,6 +17,10 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView> 
 			SoundManager.Instance.PlayBGM("BGM0");
 		}
 		GameMgr.Instance.menuBack = true;
+		if (!GameMgr.Instance.isShowSign)
+		{
+			ShowSign();
+		}
 	}
 
 	protected override void Execute(ViewEvent ve, object o)

@@ -1,0 +1,6 @@
+public class OverArgs
+{
+	public int allCoins;
+
+	public bool isWin;
+}

@@ -1,0 +1,7 @@
+// Stand-in for Unity's PointerEventData: a touch on the screen.
+namespace UnityEngine.EventSystems
+{
+    public class PointerEventData
+    {
+    }
+}
