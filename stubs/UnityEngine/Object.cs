@@ -17,9 +17,9 @@ namespace UnityEngine
             return copy;
         }
 
-        public static void Destroy(Object obj)
+        public static void Destroy(GameObject obj)
         {
-            EngineLoop.toDestroy.Add((obj as Component)?.gameObject ?? (GameObject)obj);
+            EngineLoop.toDestroy.Add(obj);
         }
 
         public static void DontDestroyOnLoad(Object target)
