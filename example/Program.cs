@@ -111,13 +111,15 @@ public class Program
 	private static void SetValue(string name, string value)
 	{
 		float number = float.Parse(value, CultureInfo.InvariantCulture);
-		if (OnScreen<Slider>(name) != null)
+		Slider slider = OnScreen<Slider>(name);
+		Dropdown dropdown = OnScreen<Dropdown>(name);
+		if (slider != null)
 		{
-			OnScreen<Slider>(name).value = number;
+			slider.value = number;
 		}
-		else if (OnScreen<Dropdown>(name) != null)
+		else if (dropdown != null)
 		{
-			OnScreen<Dropdown>(name).value = (int)number;
+			dropdown.value = (int)number;
 		}
 		else
 		{
