@@ -81,10 +81,10 @@ public class MapView : ViewMono
 			OnSendMessage(ViewEvent.Back, true);
 			break;
 		case "btnShare":
-			OnSendMessage(ViewEvent.Rate, null);
+			OnSendMessage(ViewEvent.Share, null);
 			break;
 		case "btnRate":
-			OnSendMessage(ViewEvent.Share, null);
+			OnSendMessage(ViewEvent.Rate, null);
 			break;
 		case "btn0":
 			OnBtnLevelClick(0);
@@ -165,8 +165,8 @@ public class MapView : ViewMono
 
 	public void SetMapBG()
 	{
-		int num = (maxLevel - 1) / 10;
-		if (num < Num)
+		int num = (currentLevel - 1) / 10;
+		if (num != Num)
 		{
 			((Component)ImgDict["imgMapbg"]).gameObject.SetActive(false);
 			return;

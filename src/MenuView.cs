@@ -61,10 +61,10 @@ public class MenuView : ViewMono
 			OnSendMessage(ViewEvent.Exit, null);
 			break;
 		case "btnShare":
-			OnSendMessage(ViewEvent.Rate, null);
+			OnSendMessage(ViewEvent.Share, null);
 			break;
 		case "btnRate":
-			OnSendMessage(ViewEvent.Share, null);
+			OnSendMessage(ViewEvent.Rate, null);
 			break;
 		case "btnGame1":
 			OnSendMessage(ViewEvent.Game1, null);

@@ -9,6 +9,7 @@ public class OverViewPresenter : ViewPresenterMono<OverViewPresenter, OverView>
         switch (ve)
         {
             case ViewEvent.Next:
+                MapManager.Instance.currentMap.CurrentLevel++;
                 SceneManager.LoadScene(SceneManager.GetActiveScene().name);
                 break;
 

@@ -33,10 +33,12 @@ public class SetViewPresenter : ViewPresenterMono<SetViewPresenter, SetView>
 
 			case ViewEvent.MusicVolueChange:
 				SetManager.Instance.MusicVolume = (float)o;
+				SoundManager.Instance.ApplySettings();
 				break;
 
 			case ViewEvent.SoundVolueChange:
 				SetManager.Instance.SoundVolume = (float)o;
+				SoundManager.Instance.ApplySettings();
 				break;
 		}
 	}

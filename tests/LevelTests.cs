@@ -90,5 +90,6 @@ public class LevelTests
 		Program.Step("btnFullA1+");
 		Program.Step("10");
 		Assert.Contains("scene: Garage", Program.Step("btnMenu"));
+		Assert.Equal(3, MapManager.Instance.currentMap.MaxLevel);
 	}
 }

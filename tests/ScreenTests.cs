@@ -1,3 +1,5 @@
+using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class ScreenTests
@@ -7,6 +9,8 @@ public class ScreenTests
 	{
 		Play.NewPlayer("btnSignClose", "btnBack");
 		Assert.Contains("GameManager.OpenDownload com.drift.speed.racing.vas", Program.Step("btnGame1"));
+		Assert.Contains("GameManager.RateGame", Program.Step("btnRate"));
+		Assert.Contains("GameManager.ShareOther", Program.Step("btnShare"));
 		Assert.Contains("txtTitle: MORE", Program.Step("btnMore"));
 		Assert.Contains("GameManager.OpenDownload com.road.racing.car.vas", Program.Step("btnRight"));
 		Program.Step("btnClose");
@@ -37,15 +41,30 @@ public class ScreenTests
 		string package = map.Contains("txtTgName: Drift Speed Racing") ? "com.drift.speed.racing.vas" : "com.road.racing.car.vas";
 		Assert.Contains("GameManager.OpenDownload " + package, Program.Step("btnGame3"));
 		Assert.DoesNotContain("btnGame3", Program.Step("btnClose"));
+		Assert.Contains("GameManager.RateGame", Program.Step("btnRate"));
+		Assert.Contains("GameManager.ShareOther", Program.Step("btnShare"));
 		Assert.Contains("scene: 1", Program.Step("btnPlay"));
+	}
+
+	[Fact]
+	public void LevelHighlightStaysOnTheSelectedLevelsPage()
+	{
+		PlayerPrefs.DeleteAll();
+		MapManager.Instance.currentMap.MaxLevel = 15;
+		Play.Again("btnSignClose", "btnNext", "btnPreLevel", "btn2");
+		Assert.Contains(Object.FindObjectsOfType<Image>(), image => image.name == "imgMapbg");
+		Program.Step("btnNextLevel");
+		Assert.DoesNotContain(Object.FindObjectsOfType<Image>(), image => image.name == "imgMapbg");
 	}
 
 	[Fact]
 	public void SettingsChangeAndHoldInTheNextRun()
 	{
-		Play.NewPlayer("btnSignClose", "btnSet");
+		Play.NewPlayer("btnSignClose", "btnSet", "sliderMusic=0.5");
 		Assert.Contains("txtSound: OFF", Program.Step("btnSound"));
 		Program.Step("dropControl=2");
+		Program.Step("btnClose");
+		Assert.Equal(0.5f, SoundManager.Instance.musicAudioCSource.volume);
 		string again = Play.Again("btnSignClose", "btnSet");
 		Assert.Contains("txtSound: OFF", again);
 		Assert.DoesNotContain("Sound: click", again);
