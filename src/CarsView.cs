@@ -118,39 +118,39 @@ public class CarsView : ViewMono
 	protected override void Awake()
 	{
 		base.Awake();
-		((Component)this).gameObject.AddComponent<CarsViewPresenter>();
+		gameObject.AddComponent<CarsViewPresenter>();
 	}
 
 	private void Start()
 	{
-		btnBuyCarRct = ((Component)ButtonDict[btnBuyCar]).GetComponent<RectTransform>();
-		btnBuyCarPos = ((Transform)btnBuyCarRct).localPosition;
-		imgCarInfoRct = ((Component)ImgDict[imgCarInfo]).GetComponent<RectTransform>();
-		imgCarInfoToUpPos = ((Transform)((Component)ImgDict["imgCarInfoToPos"]).GetComponent<RectTransform>()).localPosition;
-		imgCarInfoPos = ((Transform)imgCarInfoRct).localPosition;
-		imgLevelRct = ((Component)ImgDict[imgLevel]).GetComponent<RectTransform>();
-		imgLevelPos = ((Transform)imgLevelRct).localPosition;
-		txtCarNameRct = ((Component)TextDict[txtCarName]).GetComponent<RectTransform>();
-		txtCarNamePos = ((Transform)txtCarNameRct).localPosition;
-		btnNextRct = ((Component)ButtonDict["btnNext"]).GetComponent<RectTransform>();
-		btnNextPos = ((Transform)btnNextRct).localPosition;
+		btnBuyCarRct = ButtonDict[btnBuyCar].GetComponent<RectTransform>();
+		btnBuyCarPos = btnBuyCarRct.localPosition;
+		imgCarInfoRct = ImgDict[imgCarInfo].GetComponent<RectTransform>();
+		imgCarInfoToUpPos = ImgDict["imgCarInfoToPos"].GetComponent<RectTransform>().localPosition;
+		imgCarInfoPos = imgCarInfoRct.localPosition;
+		imgLevelRct = ImgDict[imgLevel].GetComponent<RectTransform>();
+		imgLevelPos = imgLevelRct.localPosition;
+		txtCarNameRct = TextDict[txtCarName].GetComponent<RectTransform>();
+		txtCarNamePos = txtCarNameRct.localPosition;
+		btnNextRct = ButtonDict["btnNext"].GetComponent<RectTransform>();
+		btnNextPos = btnNextRct.localPosition;
 	}
 
 	public bool Lock
 	{
 		set
 		{
-			((Component)ButtonDict["btnNext"]).gameObject.SetActive(true);
-			((Selectable)ButtonDict["btnNext"]).interactable = !value;
+			ButtonDict["btnNext"].gameObject.SetActive(true);
+			ButtonDict["btnNext"].interactable = !value;
 			if (value)
 			{
-				((Transform)btnBuyCarRct).localPosition = new Vector3(btnBuyCarPos.x, btnBuyCarPos.y - 200f, btnBuyCarPos.z);
-				UIAnimation.Instance.TransfromPosition(btnBuyCarRct, ((Transform)btnBuyCarRct).localPosition, btnBuyCarPos, 0.3f, 0f);
-				((Component)objLock).gameObject.SetActive(true);
+				btnBuyCarRct.localPosition = new Vector3(btnBuyCarPos.x, btnBuyCarPos.y - 200f, btnBuyCarPos.z);
+				UIAnimation.Instance.TransfromPosition(btnBuyCarRct, btnBuyCarRct.localPosition, btnBuyCarPos, 0.3f, 0f);
+				objLock.gameObject.SetActive(true);
 			}
 			else
 			{
-				((Component)objLock).gameObject.SetActive(false);
+				objLock.gameObject.SetActive(false);
 			}
 		}
 	}
@@ -161,14 +161,14 @@ public class CarsView : ViewMono
 		{
 			return true;
 		}
-		switch (((UnityEngine.Object)btn).name)
+		switch (btn.name)
 		{
 		case "btnBack":
-			if (((Component)ImgDict[imgBonus]).gameObject.activeSelf)
+			if (ImgDict[imgBonus].gameObject.activeSelf)
 			{
-				((Component)ImgDict[imgBonus]).gameObject.SetActive(false);
-				((Component)CarPos).gameObject.SetActive(true);
-				((Component)ButtonDict["btnNext"]).gameObject.SetActive(true);
+				ImgDict[imgBonus].gameObject.SetActive(false);
+				CarPos.gameObject.SetActive(true);
+				ButtonDict["btnNext"].gameObject.SetActive(true);
 			}
 			else
 			{
@@ -260,10 +260,8 @@ public class CarsView : ViewMono
 	public void ShowCar(int id)
 	{
 		DestroyCar();
-		GameObject gameObject = UnityEngine.Object.Instantiate(GameContext.gameContext.prefabs[id].gameObject);
-		CurrCarObj = gameObject;
-		Rigidbody component = CurrCarObj.GetComponent<Rigidbody>();
-		component.isKinematic = true;
+		CurrCarObj = Instantiate(GameContext.gameContext.prefabs[id].gameObject);
+		CurrCarObj.GetComponent<Rigidbody>().isKinematic = true;
 		CurrCarObj.transform.SetParent(CarPos, false);
 		CurrCarObj.transform.localScale = Vector3.one;
 		CurrCarObj.transform.localPosition = Vector3.zero;
@@ -272,28 +270,27 @@ public class CarsView : ViewMono
 	public GameObject ShowCar(int id, bool NextCar)
 	{
 		moveOK = false;
-		GameObject gameObject = UnityEngine.Object.Instantiate(GameContext.gameContext.prefabs[id].gameObject);
-		Rigidbody component = gameObject.GetComponent<Rigidbody>();
-		component.isKinematic = true;
+		GameObject newCar = Instantiate(GameContext.gameContext.prefabs[id].gameObject);
+		newCar.GetComponent<Rigidbody>().isKinematic = true;
 		if (NextCar)
 		{
-			gameObject.transform.position = Pos2.position;
-			gameObject.transform.rotation = Pos2.rotation;
-			gameObject.transform.parent = Pos2;
-			gameObject.transform.localScale = Vector3.one;
+			newCar.transform.position = Pos2.position;
+			newCar.transform.rotation = Pos2.rotation;
+			newCar.transform.parent = Pos2;
+			newCar.transform.localScale = Vector3.one;
 			StartCoroutine(TransfromPos(CurrCarObj.transform, CarPos.position, Pos1.position, 0.3f, true, false));
-			StartCoroutine(TransfromPos(gameObject.transform, Pos2.position, CarPos.position, 0.3f, false, true));
+			StartCoroutine(TransfromPos(newCar.transform, Pos2.position, CarPos.position, 0.3f, false, true));
 		}
 		else
 		{
-			gameObject.transform.position = Pos1.position;
-			gameObject.transform.rotation = Pos1.rotation;
-			gameObject.transform.parent = Pos1;
-			gameObject.transform.localScale = Vector3.one;
+			newCar.transform.position = Pos1.position;
+			newCar.transform.rotation = Pos1.rotation;
+			newCar.transform.parent = Pos1;
+			newCar.transform.localScale = Vector3.one;
 			StartCoroutine(TransfromPos(CurrCarObj.transform, CarPos.position, Pos2.position, 0.3f, true, false));
-			StartCoroutine(TransfromPos(gameObject.transform, Pos1.position, CarPos.position, 0.3f, false, true));
+			StartCoroutine(TransfromPos(newCar.transform, Pos1.position, CarPos.position, 0.3f, false, true));
 		}
-		return gameObject;
+		return newCar;
 	}
 
 	private IEnumerator TransfromPos(Transform obj, Vector3 from, Vector3 to, float time, bool hide, bool setParent)
@@ -307,11 +304,11 @@ public class CarsView : ViewMono
 		}
 		if (hide)
 		{
-			UnityEngine.Object.Destroy(CurrCarObj);
+			Destroy(CurrCarObj);
 		}
 		if (setParent)
 		{
-			CurrCarObj = ((Component)obj).gameObject;
+			CurrCarObj = obj.gameObject;
 			CurrCarObj.transform.parent = CarPos;
 			moveOK = true;
 		}
@@ -319,34 +316,34 @@ public class CarsView : ViewMono
 
 	public void ActiveDown()
 	{
-		if (!((Component)CarPos).gameObject.activeSelf)
+		if (!CarPos.gameObject.activeSelf)
 		{
-			((Component)CarPos).gameObject.SetActive(true);
+			CarPos.gameObject.SetActive(true);
 		}
 	}
 
 	public void DisActiveDown()
 	{
-		if (((Component)CarPos).gameObject.activeSelf)
+		if (CarPos.gameObject.activeSelf)
 		{
-			((Component)CarPos).gameObject.SetActive(false);
+			CarPos.gameObject.SetActive(false);
 		}
 	}
 
 	public void UpdateInfo(Car car)
 	{
-		((Transform)imgLevelRct).localPosition = new Vector3(imgLevelPos.x - (float)Screen.width, imgLevelPos.y, imgLevelPos.z);
-		((Transform)txtCarNameRct).localPosition = new Vector3(txtCarNamePos.x + (float)Screen.width, txtCarNamePos.y, txtCarNamePos.z);
+		imgLevelRct.localPosition = new Vector3(imgLevelPos.x - Screen.width, imgLevelPos.y, imgLevelPos.z);
+		txtCarNameRct.localPosition = new Vector3(txtCarNamePos.x + Screen.width, txtCarNamePos.y, txtCarNamePos.z);
 		TextDict[txtCarName].text = car.name;
 		TextDict[txtCarCoin].text = car.price.ToString();
-		UIAnimation.Instance.TransfromPosition(imgLevelRct, ((Transform)imgLevelRct).localPosition, imgLevelPos, 0.3f, 0f);
-		UIAnimation.Instance.TransfromPosition(txtCarNameRct, ((Transform)txtCarNameRct).localPosition, txtCarNamePos, 0.3f, 0f);
+		UIAnimation.Instance.TransfromPosition(imgLevelRct, imgLevelRct.localPosition, imgLevelPos, 0.3f, 0f);
+		UIAnimation.Instance.TransfromPosition(txtCarNameRct, txtCarNameRct.localPosition, txtCarNamePos, 0.3f, 0f);
 		UpdateTextCarInfo(car);
-		ImgDict[imgSpeed].fillAmount = (float)car.CurrentMaxSpeed / 300f;
-		ImgDict[imgBrake].fillAmount = (float)car.CurrentBrake / 5000f;
-		ImgDict[imgFuel].fillAmount = (float)car.CurrentFuel / 30f;
-		ImgDict[imgAcc].fillAmount = (float)car.CurrentAcc / 8000f;
-		((Component)ImgDict[imgCarInfo]).gameObject.SetActive(true);
+		ImgDict[imgSpeed].fillAmount = car.CurrentMaxSpeed / 300f;
+		ImgDict[imgBrake].fillAmount = car.CurrentBrake / 5000f;
+		ImgDict[imgFuel].fillAmount = car.CurrentFuel / 30f;
+		ImgDict[imgAcc].fillAmount = car.CurrentAcc / 8000f;
+		ImgDict[imgCarInfo].gameObject.SetActive(true);
 		Lock = car.Locked;
 	}
 
@@ -362,7 +359,7 @@ public class CarsView : ViewMono
 	{
 		if (null != CurrCarObj)
 		{
-			UnityEngine.Object.Destroy(CurrCarObj);
+			Destroy(CurrCarObj);
 			CurrCarObj = null;
 		}
 	}
@@ -371,8 +368,8 @@ public class CarsView : ViewMono
 	{
 		base.ShowPanel();
 		ActiveDown();
-		((Component)ImgDict[imgBonus]).gameObject.SetActive(false);
-		((Component)ImgDict["imgSign"]).gameObject.SetActive(false);
+		ImgDict[imgBonus].gameObject.SetActive(false);
+		ImgDict["imgSign"].gameObject.SetActive(false);
 		Vector3 endVal = new Vector3(btnNextPos.x + 100f, btnNextPos.y, btnNextPos.z);
 		UIAnimation.Instance.TransfromPosition(btnNextRct, endVal, btnNextPos, 0.2f, 0f);
 		Vector3 to = new Vector3(imgCarInfoPos.x - 100f, imgCarInfoPos.y, imgCarInfoPos.z);
@@ -390,8 +387,8 @@ public class CarsView : ViewMono
 
 	public void OnBtnSign()
 	{
-		((Component)CarPos).gameObject.SetActive(true);
-		((Component)ImgDict["imgSign"]).gameObject.SetActive(false);
+		CarPos.gameObject.SetActive(true);
+		ImgDict["imgSign"].gameObject.SetActive(false);
 		StopCoroutine("UpdateSignTime");
 	}
 
@@ -402,24 +399,24 @@ public class CarsView : ViewMono
 
 	public void ShowSign(int num, bool b, DateTime last)
 	{
-		((Component)CarPos).gameObject.SetActive(false);
-		((Component)ImgDict["imgSign"]).gameObject.SetActive(true);
+		CarPos.gameObject.SetActive(false);
+		ImgDict["imgSign"].gameObject.SetActive(true);
 		for (int i = 0; i < 7; i++)
 		{
-			((Component)ButtonDict["btnSign" + i]).gameObject.SetActive(false);
-			((Component)TextDict["txtSign" + i]).gameObject.SetActive(false);
+			ButtonDict["btnSign" + i].gameObject.SetActive(false);
+			TextDict["txtSign" + i].gameObject.SetActive(false);
 			if (i < num)
 			{
-				((Component)ImgDict["imgGetSign" + i]).gameObject.SetActive(true);
+				ImgDict["imgGetSign" + i].gameObject.SetActive(true);
 			}
 			else
 			{
-				((Component)TextDict["txtSign" + i]).gameObject.SetActive(true);
+				TextDict["txtSign" + i].gameObject.SetActive(true);
 			}
 		}
 		if (num == 0)
 		{
-			((Component)ButtonDict["btnSign" + 0]).gameObject.SetActive(true);
+			ButtonDict["btnSign" + 0].gameObject.SetActive(true);
 		}
 		CalculateTime(last, num);
 	}
@@ -434,8 +431,8 @@ public class CarsView : ViewMono
 		now = DateTime.Now;
 		if ((now - last).Days >= 1)
 		{
-			((Component)ButtonDict["btnSign" + num]).gameObject.SetActive(true);
-			((Component)TextDict["txtSign" + num]).gameObject.SetActive(false);
+			ButtonDict["btnSign" + num].gameObject.SetActive(true);
+			TextDict["txtSign" + num].gameObject.SetActive(false);
 		}
 		else
 		{
@@ -496,10 +493,10 @@ public class CarsView : ViewMono
 					h--;
 					if (h < 0 && dayNum < 4)
 					{
-						((Component)ButtonDict["btnSign" + dayNum]).gameObject.SetActive(true);
+						ButtonDict["btnSign" + dayNum].gameObject.SetActive(true);
 						for (int j = 0; j <= dayNum; j++)
 						{
-							((Component)TextDict["txtSign" + j]).gameObject.SetActive(false);
+							TextDict["txtSign" + j].gameObject.SetActive(false);
 						}
 					}
 				}
@@ -512,13 +509,13 @@ public class CarsView : ViewMono
 	{
 		if (isShow)
 		{
-			((Component)CarPos).gameObject.SetActive(false);
-			((Component)ImgDict[imgBonus]).gameObject.SetActive(true);
+			CarPos.gameObject.SetActive(false);
+			ImgDict[imgBonus].gameObject.SetActive(true);
 		}
 		else
 		{
-			((Component)CarPos).gameObject.SetActive(true);
-			((Component)ImgDict[imgBonus]).gameObject.SetActive(false);
+			CarPos.gameObject.SetActive(true);
+			ImgDict[imgBonus].gameObject.SetActive(false);
 		}
 	}
 }

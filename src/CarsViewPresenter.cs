@@ -118,7 +118,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView> 
 
 	private void ShowCar(int id, Car carInfo, bool next)
 	{
-		 GameObject obj = ViewComponent.ShowCar(id, next);
+		ViewComponent.ShowCar(id, next);
 		ViewComponent.UpdateInfo(carInfo);
 	}
 

@@ -109,8 +109,7 @@ public class GameViewPresenter : ViewPresenterMono<GameViewPresenter, GameView> 
 		if (GameMgr.Instance.playerCarControll.CurrentSpeed > 5)
 			return;
 
-		Vector3 a = GameMgr.Instance.playerCarControll.transform.position + Vector3.up * 2;
-		GameMgr.Instance.playerCarControll.transform.position = a;
+		GameMgr.Instance.playerCarControll.transform.position += Vector3.up * 2;
 		GameMgr.Instance.playerCarControll.transform.eulerAngles = Vector3.zero;
 	}
 }

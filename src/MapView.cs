@@ -136,7 +136,7 @@ public class MapView : ViewMono
 	{
 		maxLevel = currentMap.MaxLevel;
 		currentLevel = currentMap.CurrentLevel;
-		Vector3 fromLocation = new Vector3(imgSelectGameLevelPos.x + (float)Screen.width, imgSelectGameLevelPos.y, imgSelectGameLevelPos.z);
+		Vector3 fromLocation = new Vector3(imgSelectGameLevelPos.x + Screen.width, imgSelectGameLevelPos.y, imgSelectGameLevelPos.z);
 		UIAnimation.Instance.TransfromPosition(imgSelectGameLevelRct, fromLocation, imgSelectGameLevelPos, 0.3f, 0f, false);
 		Num = (currentMap.MaxLevel - 1) / 10;
 		UpdateLevel();

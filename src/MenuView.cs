@@ -26,7 +26,7 @@ public class MenuView : ViewMono
 
 	private void Start()
 	{
-		((Component)this).gameObject.AddComponent<MenuViewPresenter>();
+		gameObject.AddComponent<MenuViewPresenter>();
 	}
 
 	public override void ShowPanel()
@@ -48,7 +48,7 @@ public class MenuView : ViewMono
 		{
 			return true;
 		}
-		switch (((UnityEngine.Object)btn).name)
+		switch (btn.name)
 		{
 		case "btnPlay":
 			HidePanel();

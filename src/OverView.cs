@@ -60,9 +60,6 @@ public class OverView : ViewMono {
 
     public void Show(OverArgs oa) {
         ShowPanel();
-        string palace = ':'.ToString();
-        string zero = '0'.ToString() + '0'.ToString();
-        string zero2 = '0'.ToString() + '.'.ToString() + '0'.ToString();
 
         TextDict[txtCoins].text = oa.allCoins.ToString();
 

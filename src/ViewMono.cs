@@ -61,8 +61,7 @@ public class ViewMono : MonoBehaviour {
     /// <param name="key">Key.</param>  
     protected virtual Button GetButton(string key) {
         if (ButtonDict.ContainsKey(key)) {
-            Button btn = ButtonDict[key];
-            return btn;
+            return ButtonDict[key];
         }
 
         return null;
