@@ -44,7 +44,7 @@ public class GameView : ViewMono
 	protected override void Awake()
 	{
 		base.Awake();
-		((Component)this).gameObject.AddComponent<GameViewPresenter>();
+		gameObject.AddComponent<GameViewPresenter>();
 		txtMinute = TextDict["txtMinute"];
 		txtSecond = TextDict["txtSecond"];
 		txtMilliSecond = TextDict["txtMilliSecond"];
@@ -53,64 +53,64 @@ public class GameView : ViewMono
 
 	private void Start()
 	{
-		((Component)ImgDict["imgGear0"]).gameObject.SetActive(false);
-		((Component)ImgDict["imgGear1"]).gameObject.SetActive(false);
-		((Component)ImgDict["imgGear" + index]).gameObject.SetActive(true);
+		ImgDict["imgGear0"].gameObject.SetActive(false);
+		ImgDict["imgGear1"].gameObject.SetActive(false);
+		ImgDict["imgGear" + index].gameObject.SetActive(true);
 	}
 
 	protected override void InitPanel()
 	{
 		base.InitPanel();
-		foreach (Button value in ButtonDict.Values)
+		foreach (Button button in ButtonDict.Values)
 		{
-			EventTriggerListener eventTriggerListener = ((Component)value).gameObject.AddComponent<EventTriggerListener>();
+			EventTriggerListener eventTriggerListener = button.gameObject.AddComponent<EventTriggerListener>();
 			eventTriggerListener.onDown = OnDown;
 			eventTriggerListener.onUp = OnUp;
 		}
 	}
 
-	private void BTN(GameObject go, bool b)
+	private void HandPress(GameObject go, bool down)
 	{
-		switch (((UnityEngine.Object)go).name)
+		switch (go.name)
 		{
 		case "btnSteerLeft":
-			OnSendMessage(ViewEvent.Left, b);
+			OnSendMessage(ViewEvent.Left, down);
 			break;
 		case "btnSteerRight":
-			OnSendMessage(ViewEvent.Right, b);
+			OnSendMessage(ViewEvent.Right, down);
 			break;
 		case "btnFullG":
-			OnSendMessage(ViewEvent.Full, b);
+			OnSendMessage(ViewEvent.Full, down);
 			break;
 		case "btnFullA1":
-			OnSendMessage(ViewEvent.Full, b);
+			OnSendMessage(ViewEvent.Full, down);
 			break;
 		case "btnFullW":
-			OnSendMessage(ViewEvent.Full, b);
+			OnSendMessage(ViewEvent.Full, down);
 			break;
 		case "btnBrakeW":
-			OnSendMessage(ViewEvent.Brake, b);
+			OnSendMessage(ViewEvent.Brake, down);
 			break;
 		case "btnBrakeG":
-			OnSendMessage(ViewEvent.Brake, b);
+			OnSendMessage(ViewEvent.Brake, down);
 			break;
 		case "btnBrakeA1":
-			OnSendMessage(ViewEvent.Brake, b);
+			OnSendMessage(ViewEvent.Brake, down);
 			break;
 		case "btnControl":
-			OnSendMessage(ViewEvent.ControlChange, b);
+			OnSendMessage(ViewEvent.ControlChange, down);
 			break;
 		}
 	}
 
 	private void OnUp(GameObject go)
 	{
-		BTN(go, false);
+		HandPress(go, false);
 	}
 
 	private void OnDown(GameObject go)
 	{
-		BTN(go, true);
+		HandPress(go, true);
 	}
 
 	protected override bool HandButton(GameObject btn)
@@ -119,7 +119,7 @@ public class GameView : ViewMono
 		{
 			return true;
 		}
-		switch (((UnityEngine.Object)btn).name)
+		switch (btn.name)
 		{
 		case "btnPause":
 			OnSendMessage(ViewEvent.Pause, null);
@@ -155,8 +155,8 @@ public class GameView : ViewMono
 			index = 0;
 			GameMgr.Instance.playerCarControll.StartCoroutine("ChangingGear", 0);
 		}
-		((Component)ImgDict["imgGear0"]).gameObject.SetActive(false);
-		((Component)ImgDict["imgGear1"]).gameObject.SetActive(false);
-		((Component)ImgDict["imgGear" + index]).gameObject.SetActive(true);
+		ImgDict["imgGear0"].gameObject.SetActive(false);
+		ImgDict["imgGear1"].gameObject.SetActive(false);
+		ImgDict["imgGear" + index].gameObject.SetActive(true);
 	}
 }

@@ -39,7 +39,7 @@ public class MapView : ViewMono
 
 	private Vector3 imgSelectGameLevelPos;
 
-	private int Num;
+	private int page;
 
 	private int maxLevel;
 
@@ -49,7 +49,7 @@ public class MapView : ViewMono
 	{
 		base.Awake();
 		txtPlayerCoins = TextDict["txtPlayerCoins"];
-		((Component)this).gameObject.AddComponent<MapViewPresenter>();
+		gameObject.AddComponent<MapViewPresenter>();
 	}
 
 	public override void ShowPanel()
@@ -66,13 +66,13 @@ public class MapView : ViewMono
 
 	private void Start()
 	{
-		imgSelectGameLevelRct = ((Component)ImgDict[imgSelectGameLevel]).GetComponent<RectTransform>();
-		imgSelectGameLevelPos = ((Transform)imgSelectGameLevelRct).localPosition;
+		imgSelectGameLevelRct = ImgDict[imgSelectGameLevel].GetComponent<RectTransform>();
+		imgSelectGameLevelPos = imgSelectGameLevelRct.localPosition;
 	}
 
 	protected override bool HandButton(GameObject btn)
 	{
-		switch (((UnityEngine.Object)btn).name)
+		switch (btn.name)
 		{
 		case "btnPlay":
 			OnSendMessage(ViewEvent.LoadScene, null);
@@ -117,14 +117,14 @@ public class MapView : ViewMono
 			OnBtnLevelClick(9);
 			break;
 		case "btnNextLevel":
-			Num++;
+			page++;
 			UpdateLevel();
 			break;
 		case "btnPreLevel":
-			Num--;
-			if (Num < 0)
+			page--;
+			if (page < 0)
 			{
-				Num = 0;
+				page = 0;
 			}
 			UpdateLevel();
 			break;
@@ -138,7 +138,7 @@ public class MapView : ViewMono
 		currentLevel = currentMap.CurrentLevel;
 		Vector3 fromLocation = new Vector3(imgSelectGameLevelPos.x + Screen.width, imgSelectGameLevelPos.y, imgSelectGameLevelPos.z);
 		UIAnimation.Instance.TransfromPosition(imgSelectGameLevelRct, fromLocation, imgSelectGameLevelPos, 0.3f, 0f, false);
-		Num = (currentMap.MaxLevel - 1) / 10;
+		page = (currentMap.MaxLevel - 1) / 10;
 		UpdateLevel();
 	}
 
@@ -146,37 +146,37 @@ public class MapView : ViewMono
 	{
 		for (int i = 0; i < 10; i++)
 		{
-			TextDict[TXT + i].text = (Num * 10 + 1 + i).ToString();
+			TextDict[TXT + i].text = (page * 10 + 1 + i).ToString();
 		}
 		for (int j = 0; j < 10; j++)
 		{
-			((Component)ImgDict["imglocked" + j]).gameObject.SetActive(Num * 10 + j >= maxLevel);
-			((Selectable)ButtonDict[BTN + j]).interactable = Num * 10 + j < maxLevel;
+			ImgDict["imglocked" + j].gameObject.SetActive(page * 10 + j >= maxLevel);
+			ButtonDict[BTN + j].interactable = page * 10 + j < maxLevel;
 		}
 		SetMapBG();
 	}
 
-	private void OnBtnLevelClick(int l)
+	private void OnBtnLevelClick(int index)
 	{
-		currentLevel = Num * 10 + 1 + l;
+		currentLevel = page * 10 + 1 + index;
 		OnSendMessage(ViewEvent.SelectedLevel, currentLevel);
 		SetMapBG();
 	}
 
 	public void SetMapBG()
 	{
-		int num = (currentLevel - 1) / 10;
-		if (num != Num)
+		int selectedPage = (currentLevel - 1) / 10;
+		if (selectedPage != page)
 		{
-			((Component)ImgDict["imgMapbg"]).gameObject.SetActive(false);
+			ImgDict["imgMapbg"].gameObject.SetActive(false);
 			return;
 		}
-		int num2 = currentLevel % 10;
-		if (num2 == 0)
+		int place = currentLevel % 10;
+		if (place == 0)
 		{
-			num2 = 10;
+			place = 10;
 		}
-		((Component)ImgDict["imgMapbg"]).gameObject.SetActive(true);
-		((Component)ImgDict["imgMapbg"]).transform.position = ((Component)ButtonDict[BTN + (num2 - 1)]).transform.position;
+		ImgDict["imgMapbg"].gameObject.SetActive(true);
+		ImgDict["imgMapbg"].transform.position = ButtonDict[BTN + (place - 1)].transform.position;
 	}
 }
